@@ -12,11 +12,9 @@ namespace ObleZa.SilentHunter5
         public BraraVio()
         {
             Trace.WriteLine("BraraVio constructor");
-            Process[] processes = Process.GetProcesses();
-            foreach (Process p in processes)
+            foreach (Process p in Process.GetProcesses())
             {
-                string procname = p.ProcessName;
-                if (procname == "sh5")
+                if (p.ProcessName == "sh5")
                 {
                     sh5process = p;
                     // The device exists only if a process named "sh5" was found; otherwise it
